@@ -103,6 +103,15 @@ namespace Dranetia.System3.API.ServiceModel
 
 namespace Dranetia.System3.API.ServiceModel.Types
 {
+    public partial class Address
+    {
+        public virtual int Id { get; set; }
+        public virtual string Street { get; set; }
+        public virtual string ZipCode { get; set; }
+        public virtual string City { get; set; }
+        public virtual string Country { get; set; }
+    }
+
     public partial class Communication
     {
         public virtual int Id { get; set; }
