@@ -5,6 +5,7 @@ using Dranetia.System3.Mobile.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.Extensions.Configuration;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -30,10 +31,13 @@ namespace Dranetia.System3.Mobile.Pages
         [Inject]
         private IHttpService HttpService { get; set; }
 
+        [Inject]
+        private IConfiguration Configuration { get; set; }
+
         protected override async Task OnInitializedAsync()
         {
             // The render before this await completes runs with customer still null.
-            var response = await HttpService.GetAsync<GetCustomerResponse>($"https://api.service.example/customers/{CustomerId}");
+            var response = await HttpService.GetAsync<GetCustomerResponse>($"{Configuration["ApiUrl"]}/customers/{CustomerId}");
             // Mapped into the page's own Customer model so the render reads only that model's
             // fields.
             customer = Mapper.Map<Customer>(response.Customer);
