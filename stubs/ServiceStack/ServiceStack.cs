@@ -36,9 +36,9 @@ namespace ServiceStack
 
     /// <summary>
     /// Sends requests with a JSON body and reads the JSON answer; a status that is not a success
-    /// throws an HttpRequestException.
+    /// throws an HttpRequestException. Disposing it releases its HttpClient.
     /// </summary>
-    public class JsonHttpClient
+    public class JsonHttpClient : IDisposable
     {
         private readonly HttpClient httpClient = new HttpClient();
 
@@ -47,6 +47,8 @@ namespace ServiceStack
         public Task<T> PostAsync<T>(string url, object request) => Send<T>(httpClient.PostAsJsonAsync(url, request));
 
         public Task<T> DeleteAsync<T>(string url) => Send<T>(httpClient.DeleteAsync(url));
+
+        public void Dispose() => httpClient.Dispose();
 
         private static async Task<T> Send<T>(Task<HttpResponseMessage> request)
         {

@@ -19,19 +19,22 @@ namespace Dranetia.System3.Mobile.Services
 		{
 			// A new JsonHttpClient is created on each call, so no headers or cookies carry over
 			// between requests.
-			return await new JsonHttpClient().GetAsync<T>(uri);
+			using var client = new JsonHttpClient();
+			return await client.GetAsync<T>(uri);
 		}
 
 		public async Task PostAsync<T>(string uri, object value)
 		{
 			// The response is read as T but not returned. Callers only learn of a failure when the
 			// call throws.
-			await new JsonHttpClient().PostAsync<T>(uri, value);
+			using var client = new JsonHttpClient();
+			await client.PostAsync<T>(uri, value);
 		}
 
 		public async Task DeleteAsync<T>(string uri)
 		{
-			await new JsonHttpClient().DeleteAsync<T>(uri);
+			using var client = new JsonHttpClient();
+			await client.DeleteAsync<T>(uri);
 		}
 	}
 }
