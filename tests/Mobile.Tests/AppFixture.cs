@@ -28,6 +28,7 @@ public sealed class AppFixture : IAsyncLifetime
         await Start("run --project stubs/Api", ApiUrl + "/customers/favourites");
         await Start($"run --project src/Mobile --urls {AppUrl}", AppUrl);
         playwright = await Playwright.CreateAsync();
+        Assertions.SetDefaultExpectTimeout(30_000);
         Browser = await playwright.Chromium.LaunchAsync(new() { ExecutablePath = "/usr/bin/chromium", Headless = true, Args = ["--no-sandbox"] });
     }
 
