@@ -8,7 +8,7 @@ using static Microsoft.Playwright.Assertions;
 namespace Dranetia.System3.Mobile.Tests;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through the app as it runs in the browser.
+/// One test a job of the app, through the app as it runs in the browser.
 /// </summary>
 [Collection("App")]
 public class JobTests(AppFixture app)
